@@ -31,6 +31,11 @@ public class PlayerManager : MonoBehaviour
 		}
 	}
 	
+	void RestTimeScale()
+	{
+		Time.timeScale = 1;
+	}
+
 	public void setRotation()
 	{
 		selectedPlayer[PlayerPrefs.GetInt("SelectedHorse")].transform.rotation = Quaternion.Euler(0, -90, 0);
