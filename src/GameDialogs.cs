@@ -183,11 +183,11 @@ public class GameDialogs : MonoBehaviour {
 	{
 		loading.SetActive (true);
 
-		// isNext is set only after the second match of a pair. That match leads to scene 2 with
+		// isNext is set only after the second match of a pair. That match leads to scene 3 with
 		// Half reset. Otherwise the current scene is reloaded for the paired match.
 		if (GoalHandler.isNext) {
 			PlayerPrefs.SetInt ("Half", 0);
-			Application.LoadLevel (2);
+			Application.LoadLevel (3);
 		} else {
 			Application.LoadLevel (Application.loadedLevel);
 		}
@@ -382,17 +382,16 @@ public class GameDialogs : MonoBehaviour {
 			PlayerPrefs.SetInt ("W_Ber_vs_Arg", goal1);
 
 
-			// Here a goal1 of 1 is credited to Argentina. In the Fra_vs_Col and Chi_vs_Fra
-			// branches, 1 is credited to Brazil.
+			// A goal1 of 1 is credited to the home side, Brazil.
 			if (goal1 == 1) {
-
-				PlayerPrefs.SetInt ("W_Argentina", PlayerPrefs.GetInt ("W_Argentina") + 1);
-				PlayerPrefs.SetInt ("L_Brazil", PlayerPrefs.GetInt ("L_Brazil") + 1);
-
-			} else if (goal1 == 2) {
 
 				PlayerPrefs.SetInt ("L_Argentina", PlayerPrefs.GetInt ("L_Argentina") + 1);
 				PlayerPrefs.SetInt ("W_Brazil", PlayerPrefs.GetInt ("W_Brazil") + 1);
+
+			} else if (goal1 == 2) {
+
+				PlayerPrefs.SetInt ("W_Argentina", PlayerPrefs.GetInt ("W_Argentina") + 1);
+				PlayerPrefs.SetInt ("L_Brazil", PlayerPrefs.GetInt ("L_Brazil") + 1);
 
 			} else if (goal1 == 3) {
 
@@ -416,11 +415,12 @@ public class GameDialogs : MonoBehaviour {
 				PlayerPrefs.SetInt ("D_France",PlayerPrefs.GetInt ("D_France")+1);
 				PlayerPrefs.SetInt ("D_Portugal",PlayerPrefs.GetInt ("D_Portugal")+1);
 			}
+			PlayerPrefs.SetInt ("W_Fra_vs_Por", PlayerPrefs.GetInt ("B_Fra_vs_Por"));
 
 		} else if (PlayerPrefs.GetInt ("B_Chi_vs_Col") == 0) {
 			PlayerPrefs.SetInt ("B_Chi_vs_Col", 1);
 			PlayerPrefs.SetInt ("A_Bel_vs_Ger", 1);
-			PlayerPrefs.SetInt ("A_Bel_vs_Ger", goal1);
+			PlayerPrefs.SetInt ("W_Bel_vs_Ger", goal1);
 
 			if (goal1 == 1) {
 
@@ -454,11 +454,12 @@ public class GameDialogs : MonoBehaviour {
 				PlayerPrefs.SetInt ("D_Chile",PlayerPrefs.GetInt ("D_Chile")+1);
 				PlayerPrefs.SetInt ("D_Colombia",PlayerPrefs.GetInt ("D_Colombia")+1);
 			}
+			PlayerPrefs.SetInt ("W_Chi_vs_Col", PlayerPrefs.GetInt ("B_Chi_vs_Col"));
 
 		} else if (PlayerPrefs.GetInt ("B_Chi_vs_Por") == 0) {
 			PlayerPrefs.SetInt ("B_Chi_vs_Por", 1);
 			PlayerPrefs.SetInt ("A_Bel_vs_Arg", 1);
-			PlayerPrefs.SetInt ("A_Bel_vs_Arg", goal1);
+			PlayerPrefs.SetInt ("W_Bel_vs_Arg", goal1);
 
 			if (goal1 == 1) {
 
@@ -492,11 +493,12 @@ public class GameDialogs : MonoBehaviour {
 				PlayerPrefs.SetInt ("D_Chile",PlayerPrefs.GetInt ("D_Chile")+1);
 				PlayerPrefs.SetInt ("D_Portugal",PlayerPrefs.GetInt ("D_Portugal")+1);
 			}
+			PlayerPrefs.SetInt ("W_Chi_vs_Por", PlayerPrefs.GetInt ("B_Chi_vs_Por"));
 
 		} else if (PlayerPrefs.GetInt ("B_Col_vs_Por") == 0) {
 			PlayerPrefs.SetInt ("B_Col_vs_Por", 1);
 			PlayerPrefs.SetInt ("A_Ger_vs_Arg", 1);
-			PlayerPrefs.SetInt ("A_Ger_vs_Arg", goal1);
+			PlayerPrefs.SetInt ("W_Ger_vs_Arg", goal1);
 
 
 			if (goal1 == 1) {
@@ -531,11 +533,12 @@ public class GameDialogs : MonoBehaviour {
 				PlayerPrefs.SetInt ("D_Colombia",PlayerPrefs.GetInt ("D_Colombia")+1);
 				PlayerPrefs.SetInt ("D_Portugal",PlayerPrefs.GetInt ("D_Portugal")+1);
 			}
+			PlayerPrefs.SetInt ("W_Col_vs_Por", PlayerPrefs.GetInt ("B_Col_vs_Por"));
 
 		} else if (PlayerPrefs.GetInt ("B_Fra_vs_Col") == 0) {
 			PlayerPrefs.SetInt ("B_Fra_vs_Col", 1);
 			PlayerPrefs.SetInt ("A_Ber_vs_Ger", 1);
-			PlayerPrefs.SetInt ("A_Ber_vs_Ger", goal1);
+			PlayerPrefs.SetInt ("W_Ber_vs_Ger", goal1);
 
 
 			if (goal1 == 1) {
@@ -568,11 +571,12 @@ public class GameDialogs : MonoBehaviour {
 				PlayerPrefs.SetInt ("D_France",PlayerPrefs.GetInt ("D_France")+1);
 				PlayerPrefs.SetInt ("D_Colombia",PlayerPrefs.GetInt ("D_Colombia")+1);
 			}
+			PlayerPrefs.SetInt ("W_Fra_vs_Col", PlayerPrefs.GetInt ("B_Fra_vs_Col"));
 
 		} else if (PlayerPrefs.GetInt ("B_Chi_vs_Fra") == 0) {
 			PlayerPrefs.SetInt ("B_Chi_vs_Fra", 1);
 			PlayerPrefs.SetInt ("A_Ber_vs_Bel", 1);
-			PlayerPrefs.SetInt ("A_Ber_vs_Bel", goal1);
+			PlayerPrefs.SetInt ("W_Ber_vs_Bel", goal1);
 
 			if (goal1 == 1) {
 
@@ -604,6 +608,7 @@ public class GameDialogs : MonoBehaviour {
 				PlayerPrefs.SetInt ("D_Chile",PlayerPrefs.GetInt ("D_Chile")+1);
 				PlayerPrefs.SetInt ("D_France",PlayerPrefs.GetInt ("D_France")+1);
 			}
+			PlayerPrefs.SetInt ("W_Chi_vs_Fra", PlayerPrefs.GetInt ("B_Chi_vs_Fra"));
 
 		} 
 

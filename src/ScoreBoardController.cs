@@ -175,7 +175,7 @@ public class ScoreBoardController : MonoBehaviour
                 if(PlayerPrefs.GetString("Team1Final").Equals(teamFlagRef[i].name.ToString()))
                 {
                     FinalteamFlagRef[0].GetComponent<Image>().sprite = teamFlagRef[i];
-                    SemiFinalteamFlagRef[0].gameObject.transform.GetChild(0).GetComponent<Text>().text = teamFlagRef[i].name.ToString();                                                         
+                    FinalteamFlagRef[0].gameObject.transform.GetChild(0).GetComponent<Text>().text = teamFlagRef[i].name.ToString();                                                         
                     break;
                 }
             }
@@ -184,8 +184,8 @@ public class ScoreBoardController : MonoBehaviour
             {
                 if (PlayerPrefs.GetString("Team2Final").Equals(teamFlagRef[i].name.ToString()))
                 {
-                    SemiFinalteamFlagRef[1].GetComponent<Image>().sprite = teamFlagRef[i];
-                    SemiFinalteamFlagRef[1].gameObject.transform.GetChild(0).GetComponent<Text>().text = teamFlagRef[i].name.ToString();
+                    FinalteamFlagRef[1].GetComponent<Image>().sprite = teamFlagRef[i];
+                    FinalteamFlagRef[1].gameObject.transform.GetChild(0).GetComponent<Text>().text = teamFlagRef[i].name.ToString();
                     break;
                 }
             }

@@ -96,14 +96,14 @@ public class TournamentMatches : MonoBehaviour {
 		} 
         else if(PlayerPrefs.GetInt("A_Ber_vs_Ger")==0)
 		{
-		  teamFlagRef[0].sprite = teamFlag[3];
-		  teamFlagRef[0].gameObject.transform.GetChild(0).GetComponent<Text>().text = "Germany";
-		  teamFlagRef[1].sprite = teamFlag[0];
-		  teamFlagRef[1].gameObject.transform.GetChild(0).GetComponent<Text>().text = "Brazil";
-		  team1="Germany";
-		  team2="Brazil";
+		  teamFlagRef[0].sprite = teamFlag[0];
+		  teamFlagRef[0].gameObject.transform.GetChild(0).GetComponent<Text>().text = "Brazil";
+		  teamFlagRef[1].sprite = teamFlag[3];
+		  teamFlagRef[1].gameObject.transform.GetChild(0).GetComponent<Text>().text = "Germany";
+		  team1="Brazil";
+		  team2="Germany";
 		}
-        else if(PlayerPrefs.GetInt("A_Bel_vs_Ber")==0)
+        else if(PlayerPrefs.GetInt("A_Ber_vs_Bel")==0)
 		{
 		  teamFlagRef[0].sprite = teamFlag[0];
 		  teamFlagRef[0].gameObject.transform.GetChild(0).GetComponent<Text>().text = "Brazil";
@@ -186,14 +186,14 @@ public class TournamentMatches : MonoBehaviour {
 		PlayerPrefs.SetInt("A_Bel_vs_Arg",0);
 		PlayerPrefs.SetInt("A_Ger_vs_Arg",0);
 		PlayerPrefs.SetInt("A_Ber_vs_Ger",0);
-		PlayerPrefs.SetInt("A_Bel_vs_Ber",0);
+		PlayerPrefs.SetInt("A_Ber_vs_Bel",0);
 		
 		PlayerPrefs.SetInt("W_Ber_vs_Arg",2);
 		PlayerPrefs.SetInt("W_Bel_vs_Ger",2);
 		PlayerPrefs.SetInt("W_Bel_vs_Arg",2);
 		PlayerPrefs.SetInt("W_Ger_vs_Arg",2);
 		PlayerPrefs.SetInt("W_Ber_vs_Ger",2);
-		PlayerPrefs.SetInt("W_Bel_vs_Ber",2);
+		PlayerPrefs.SetInt("W_Ber_vs_Bel",2);
 		
 		PlayerPrefs.SetInt("B_Fra_vs_Por",0);
 		PlayerPrefs.SetInt("B_Chi_vs_Col",0);
@@ -288,17 +288,17 @@ public class TournamentMatches : MonoBehaviour {
             }	
             TeamWinFlagRef[4].gameObject.SetActive (true); 			
 		}
-	  	 if(PlayerPrefs.GetInt("W_Bel_vs_Ber")!=0)
+	  	 if(PlayerPrefs.GetInt("W_Ber_vs_Bel")!=0)
 		{
-            if(PlayerPrefs.GetInt("W_Bel_vs_Ber")==1)
-			{
-               TeamWinFlagRef[5].sprite = teamFlag[2];
-               TeamWinFlagRef[5].gameObject.transform.GetChild(0).GetComponent<Text>().text = "Belgium";
-            }			
-			else
+            if(PlayerPrefs.GetInt("W_Ber_vs_Bel")==1)
 			{
                TeamWinFlagRef[5].sprite = teamFlag[0];
                TeamWinFlagRef[5].gameObject.transform.GetChild(0).GetComponent<Text>().text = "Brazil";
+            }			
+			else
+			{
+               TeamWinFlagRef[5].sprite = teamFlag[2];
+               TeamWinFlagRef[5].gameObject.transform.GetChild(0).GetComponent<Text>().text = "Belgium";
             }	
             TeamWinFlagRef[5].gameObject.SetActive (true); 			
 		}
