@@ -158,8 +158,7 @@ public class FootballTests
 	public void ScoreBoardShowsTheTournamentMatchBeingPlayedAndFreezesWithTheGame ()
 	{
 		Play.Start ();
-		PlayerPrefs.SetInt ("SelectTornament", 1);
-		PlayerPrefs.SetInt ("SelectTornamentMode", 1);
+		Play.TournamentPrefs ();
 		PlayerPrefs.SetString ("PlayerTeam2", "France");
 		PlayerPrefs.SetString ("OpponentTeam2", "Portugal");
 		GoalHandler.MatchNo = 2;

@@ -28,6 +28,12 @@ public static class Play
 		Host.Load (scene);
 	}
 
+	public static void TournamentPrefs ()
+	{
+		PlayerPrefs.SetInt ("SelectTornament", 1);
+		PlayerPrefs.SetInt ("SelectTornamentMode", 1);
+	}
+
 	/// <summary>Runs the commands and returns what they printed.</summary>
 	public static string Run (params string[] commands)
 	{

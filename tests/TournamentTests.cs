@@ -5,10 +5,16 @@ using Xunit;
 
 public class TournamentTests
 {
-	static void TournamentPrefs ()
+	/// <summary>The teams of the next fixture of group A, then of group B.</summary>
+	static string[] Fixtures ()
 	{
-		PlayerPrefs.SetInt ("SelectTornament", 1);
-		PlayerPrefs.SetInt ("SelectTornamentMode", 1);
+		return Play.Get<TournamentMatches> ().teamFlagRef.Select (f => f.sprite.name).ToArray ();
+	}
+
+	/// <summary>A points table row: name, played, won, lost, drawn and points.</summary>
+	static string[] Row (Image row)
+	{
+		return Enumerable.Range (0, 6).Select (i => row.transform.GetChild (i).GetComponent<Text> ().text).ToArray ();
 	}
 
 	static bool Active (string name)
@@ -65,7 +71,7 @@ public class TournamentTests
 		Play.Run ("wait 0.1");
 		Assert.Equal ("Argentina", Slot (0));
 		Assert.False (Play.Find ("Winner 1").activeSelf);
-		Assert.Equal (new[] { "Brazil", "Germany", "France", "Portugal" }, Play.Get<TournamentMatches> ().teamFlagRef.Select (f => f.sprite.name));
+		Assert.Equal (new[] { "Brazil", "Germany", "France", "Portugal" }, Fixtures ());
 
 		Play.Run ("click MatchStart");
 		Assert.Equal (4, Application.loadedLevel);
@@ -114,18 +120,18 @@ public class TournamentTests
 		Assert.True (Play.Find ("PointsTable").activeSelf);
 		Image brazil = Play.Get<ScoreBoardController> ().teamFlag.First (row => row.sprite.name == "Brazil");
 		Image argentina = Play.Get<ScoreBoardController> ().teamFlag.First (row => row.sprite.name == "Argentina");
-		Assert.Equal (new[] { "Brazil", "1", "1", "0", "0", "2" }, Enumerable.Range (0, 6).Select (i => brazil.transform.GetChild (i).GetComponent<Text> ().text));
-		Assert.Equal (new[] { "Argentina", "1", "0", "1", "0", "0" }, Enumerable.Range (0, 6).Select (i => argentina.transform.GetChild (i).GetComponent<Text> ().text));
+		Assert.Equal (new[] { "Brazil", "1", "1", "0", "0", "2" }, Row (brazil));
+		Assert.Equal (new[] { "Argentina", "1", "0", "1", "0", "0" }, Row (argentina));
 		Assert.Equal ("Brazil", Slot (0));
 		Assert.True (Play.Find ("Winner 6").activeSelf);
-		Assert.Equal (new[] { "Belgium", "Germany", "Chile", "Colombia" }, Play.Get<TournamentMatches> ().teamFlagRef.Select (f => f.sprite.name));
+		Assert.Equal (new[] { "Belgium", "Germany", "Chile", "Colombia" }, Fixtures ());
 	}
 
 	[Fact]
 	public void ADrawnRoundIsRecordedAsDrawnForAllFourTeams ()
 	{
 		Play.Start ();
-		TournamentPrefs ();
+		Play.TournamentPrefs ();
 		Host.Load (4);
 		Play.Run ("goal local", "goal visiting", "click Dia_Success", "click Btn_Next_oN_Tornament", "click Dia_Success");
 		Assert.Equal (3, PlayerPrefs.GetInt ("W_Ber_vs_Arg"));
@@ -140,12 +146,12 @@ public class TournamentTests
 	public void TheLastGroupFixturesAreRecordedWhereTheScheduleReadsThem ()
 	{
 		Play.Start ();
-		TournamentPrefs ();
+		Play.TournamentPrefs ();
 		foreach (string key in new[] { "A_Ber_vs_Arg", "A_Bel_vs_Ger", "A_Bel_vs_Arg", "A_Ger_vs_Arg", "A_Ber_vs_Ger", "B_Fra_vs_Por", "B_Chi_vs_Col", "B_Chi_vs_Por", "B_Col_vs_Por", "B_Fra_vs_Col" })
 			PlayerPrefs.SetInt (key, 1);
 		Host.Load (3);
 		Play.Run ("wait 0.1");
-		Assert.Equal (new[] { "Brazil", "Belgium", "Chile", "France" }, Play.Get<TournamentMatches> ().teamFlagRef.Select (f => f.sprite.name));
+		Assert.Equal (new[] { "Brazil", "Belgium", "Chile", "France" }, Fixtures ());
 		Host.Load (4);
 		Play.Run ("goal visiting", "click Dia_Success", "click Btn_Next_oN_Tornament", "goal local", "click Dia_Success");
 		Assert.Equal (1, PlayerPrefs.GetInt ("W_Belgium"));
@@ -176,7 +182,7 @@ public class TournamentTests
 		ScoreBoardController board = Play.Get<ScoreBoardController> ();
 		Assert.Equal (new[] { "Germany", "Belgium" }, board.teamFlag.Take (2).Select (row => row.sprite.name));
 		Assert.Equal (new[] { "Chile", "France" }, board.teamFlag.Skip (4).Take (2).Select (row => row.sprite.name));
-		Assert.Equal (new[] { "Germany", "2", "2", "0", "0", "4" }, Enumerable.Range (0, 6).Select (i => board.teamFlag [0].transform.GetChild (i).GetComponent<Text> ().text));
+		Assert.Equal (new[] { "Germany", "2", "2", "0", "0", "4" }, Row (board.teamFlag [0]));
 		Assert.Equal (new[] { "Germany", "France", "Belgium", "Chile" }, board.SemiFinalteamFlagRef.Select (f => f.transform.GetChild (0).GetComponent<Text> ().text));
 		Assert.Equal (new[] { "Germany", "Chile" }, board.FinalteamFlagRef.Select (f => f.sprite.name));
 		Assert.Equal (new[] { "Germany", "Chile" }, board.FinalteamFlagRef.Select (f => f.transform.GetChild (0).GetComponent<Text> ().text));
@@ -186,7 +192,7 @@ public class TournamentTests
 	public void SemiFinalsMoveOnWhenDecidedReplayADrawAndTheFinalStartsANewTournament ()
 	{
 		Play.Start ();
-		TournamentPrefs ();
+		Play.TournamentPrefs ();
 		PlayerPrefs.SetInt ("SemiFinal", 1);
 		PlayerPrefs.SetString ("PlayerTeam1", "Brazil");
 		PlayerPrefs.SetString ("OpponentTeam2", "Portugal");

@@ -68,7 +68,7 @@ namespace UnityEngine
 				input ();
 			foreach (KeyValuePair<GameObject, Collider> trigger in triggers.ToList ())
 				if (trigger.Key.activeInHierarchy && trigger.Value.gameObject.activeInHierarchy)
-					Message (trigger.Key, "OnTriggerStay", trigger.Value);
+					trigger.Key.SendMessage ("OnTriggerStay", trigger.Value);
 			foreach (MonoBehaviour script in Scripts ())
 				if (script.started && script.enabled && script.gameObject.activeInHierarchy)
 					script.Send ("Update");
@@ -106,25 +106,19 @@ namespace UnityEngine
 		{
 			Collider collider = other.GetComponent<Collider> ();
 			triggers.Add (new KeyValuePair<GameObject, Collider> (obj, collider));
-			Message (obj, "OnTriggerEnter", collider);
+			obj.SendMessage ("OnTriggerEnter", collider);
 		}
 
 		public static void Exit (GameObject obj, GameObject other)
 		{
 			Collider collider = other.GetComponent<Collider> ();
 			triggers.RemoveAll (t => t.Key == obj && t.Value == collider);
-			Message (obj, "OnTriggerExit", collider);
+			obj.SendMessage ("OnTriggerExit", collider);
 		}
 
 		public static void Hit (GameObject obj, GameObject other)
 		{
-			Message (obj, "OnCollisionEnter", new Collision { collider = other.GetComponent<Collider> () });
-		}
-
-		static void Message (GameObject obj, string message, object value)
-		{
-			foreach (MonoBehaviour script in obj.GetComponents<MonoBehaviour> ())
-				script.Send (message, value);
+			obj.SendMessage ("OnCollisionEnter", new Collision { collider = other.GetComponent<Collider> () });
 		}
 
 		static List<MonoBehaviour> Scripts ()
