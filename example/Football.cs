@@ -143,9 +143,9 @@ public static class Football
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera> ();
 		GameDialogs dialogs = camera.AddComponent<GameDialogs> ();
+		TornamentMatchesInGamePlay play = camera.AddComponent<TornamentMatchesInGamePlay> ();
 		TimeController clock = camera.AddComponent<TimeController> ();
 		ScoreBoard board = camera.AddComponent<ScoreBoard> ();
-		TornamentMatchesInGamePlay play = camera.AddComponent<TornamentMatchesInGamePlay> ();
 		camera.AddComponent<InGameState_Script> ();
 		dialogs.GamePaly = Obj ("GamePlay");
 		dialogs.GamePaly1 = Obj ("Controls");

@@ -612,8 +612,8 @@ public class GameDialogs : MonoBehaviour {
 
 		} 
 
-		// Any group-B round leaves SemiFinal at 1 or higher.
-		if (PlayerPrefs.GetInt ("SemiFinal") == 0) {
+		// The group stage ends once its last fixture, Chi_vs_Fra, is recorded.
+		if (PlayerPrefs.GetInt ("SemiFinal") == 0 && PlayerPrefs.GetInt ("B_Chi_vs_Fra") != 0) {
 
 			PlayerPrefs.SetInt ("SemiFinal", 1);
 

@@ -402,8 +402,9 @@ public class TournamentMatches : MonoBehaviour {
 	}
 	/// <summary>
 	/// Before the semi-final stage the pending group pairings are saved as the two matches of the
-	/// round; afterwards the pairings come back from ScoreBoardController. A match runs
-	/// automatically unless the player's team is on one of its two sides.
+	/// round; afterwards the pairings come back from ScoreBoardController, and the final pairs
+	/// Team1Final with Team2Final. A match runs automatically unless the player's team is on one
+	/// of its two sides.
 	/// </summary>
 	public void MatchStart()
 	{
@@ -424,6 +425,13 @@ public class TournamentMatches : MonoBehaviour {
 		  team2 = PlayerPrefs.GetString("OpponentTeam1");
 		  team3 = PlayerPrefs.GetString("PlayerTeam2");
 		  team4 = PlayerPrefs.GetString("OpponentTeam2");
+          if(PlayerPrefs.GetInt("SemiFinal")==3)
+          {
+            team1 = PlayerPrefs.GetString("Team1Final");
+            team2 = PlayerPrefs.GetString("Team2Final");
+            PlayerPrefs.SetString("PlayerTeam1",team1);
+            PlayerPrefs.SetString("OpponentTeam1",team2);
+          }
           
         }
          // The saved team name must exactly match the names used here, since Equals is case

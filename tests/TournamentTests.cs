@@ -108,7 +108,9 @@ public class TournamentTests
 		Assert.True (Play.Find ("SuccessTournament").activeSelf);
 		Assert.Equal (1, GameDialogs.goal1);
 
-		Play.Run ("click Btn_Next_oN_Tornament", "click SkipButton", "wait 7.1");
+		Play.Run ("click Btn_Next_oN_Tornament");
+		Assert.Equal ("1st Half", Play.Text ("GamePlay", "Half"));
+		Play.Run ("click SkipButton", "wait 7.1");
 		Assert.Equal ("Group B Match", Play.Find ("Group").GetComponent<Text> ().text);
 		Assert.True (Play.Find ("HalfTime").activeSelf);
 		Play.Run ("click StartSecondHalf", "wait 7.1");
@@ -136,7 +138,7 @@ public class TournamentTests
 		Play.Run ("goal local", "goal visiting", "click Dia_Success", "click Btn_Next_oN_Tornament", "click Dia_Success");
 		Assert.Equal (3, PlayerPrefs.GetInt ("W_Ber_vs_Arg"));
 		Assert.Equal (3, PlayerPrefs.GetInt ("W_Fra_vs_Por"));
-		Assert.Equal (1, PlayerPrefs.GetInt ("SemiFinal"));
+		Assert.Equal (0, PlayerPrefs.GetInt ("SemiFinal"));
 		Play.Run ("click Btn_Next_oN_Tornament", "wait 0.1");
 		Assert.Equal (new[] { 1, 1, 1, 1 }, new[] { "Brazil", "Argentina", "France", "Portugal" }.Select (t => PlayerPrefs.GetInt ("D_" + t)));
 		Assert.Equal ("1", Play.Get<ScoreBoardController> ().teamFlag.First (row => row.sprite.name == "Portugal").transform.GetChild (5).GetComponent<Text> ().text);
@@ -157,6 +159,7 @@ public class TournamentTests
 		Assert.Equal (1, PlayerPrefs.GetInt ("W_Belgium"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("L_Brazil"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("W_Chile"));
+		Assert.Equal (1, PlayerPrefs.GetInt ("SemiFinal"));
 		Host.Load (3);
 		Play.Run ("wait 0.1");
 		Assert.Equal ("Belgium", Slot (5));
@@ -212,7 +215,10 @@ public class TournamentTests
 
 		Play.Run ("click Btn_Next_oN_Tornament", "click PlayOnTornament");
 		Assert.True (Active ("FinalSplash"));
-		Play.Run ("click MatchStart", "goal local", "click Dia_Success");
+		Play.Run ("click MatchStart", "wait 0.1");
+		Assert.Equal ("Brazil", Play.Find ("Team1").transform.GetChild (0).GetComponent<Text> ().text);
+		Assert.Equal ("Portugal", Play.Find ("Team2").GetComponent<Image> ().sprite.name);
+		Play.Run ("goal local", "click Dia_Success");
 		Assert.Equal (0, PlayerPrefs.GetInt ("SemiFinal"));
 		Assert.Equal (0, PlayerPrefs.GetInt ("SelectTornament"));
 	}
