@@ -173,8 +173,10 @@ public class GameDialogs : MonoBehaviour {
 	}
 	public void Btn_Restart()
 	{
-		// Restarting in tournament mode also records the current score and advances MatchNo.
-		ShowAdd ();
+		// Restarting in tournament mode also records the current score and advances MatchNo,
+		// unless a result dialog has already recorded it.
+		if (!diaCalled)
+			ShowAdd ();
 		MoPubAds.showAd (MoPubAds._interstitialOnGpEndId);	
 		Application.LoadLevel (Application.loadedLevel);
 	}
@@ -340,18 +342,21 @@ public class GameDialogs : MonoBehaviour {
 
 		}
 
-		// State 3 is the last decided tie. DeleteAll wipes every saved key, including all group
-		// tallies, before Team1Final is written. A draw keeps state 3 and replays the slot.
+		// State 3 is the final. Its winner is read, then DeleteAll wipes every saved key, including
+		// all group tallies, and the winner is kept as Team1Final. A draw keeps state 3 and replays
+		// the slot.
 		if (PlayerPrefs.GetInt ("SemiFinal") == 3) {
 
 			if (GoalHandler.localGoal > GoalHandler.visitingGoal) {
 
+				string champion = PlayerPrefs.GetString ("PlayerTeam1");
 				PlayerPrefs.DeleteAll ();
-				PlayerPrefs.SetString ("Team1Final", PlayerPrefs.GetString ("PlayerTeam1"));
+				PlayerPrefs.SetString ("Team1Final", champion);
 			} else if (GoalHandler.localGoal < GoalHandler.visitingGoal) {
 
+				string champion = PlayerPrefs.GetString ("OpponentTeam1");
 				PlayerPrefs.DeleteAll ();
-				PlayerPrefs.SetString ("Team1Final", PlayerPrefs.GetString ("OpponentTeam1"));
+				PlayerPrefs.SetString ("Team1Final", champion);
 
 			} else {
 

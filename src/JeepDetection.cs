@@ -140,7 +140,6 @@ public class JeepDetection : MonoBehaviour
             Debug.Log("trigger");
             TimeController.Check_Point++;
             popUp.animation.Play("popUP");
-            TimeController.Check_Point++;
             PlayerPrefs.SetInt("Cash", PlayerPrefs.GetInt("Cash") + 50);
             colInfo.gameObject.GetComponent<BoxCollider>().enabled = false;
             colInfo.gameObject.SetActive(false);

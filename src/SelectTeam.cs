@@ -14,7 +14,7 @@ public class SelectTeam : MonoBehaviour {
 	public GameObject[] OpponentToglbtn;
 	public GameObject[] CountryFlag;
 	int selectTeamNo;
-	int selectOpponentTeamNo;
+	int selectOpponentTeamNo = 1;
 	public string[] TeamName;
 	public Text Player;
 	public Text Opponent;
@@ -44,8 +44,8 @@ public class SelectTeam : MonoBehaviour {
 		}
 
 
-		// Defaults show team 0 against team 1, matching the zero-initialised selectTeamNo and an
-		// opponent other than it.
+		// Defaults show team 0 against team 1, matching selectTeamNo, which starts at 0, and
+		// selectOpponentTeamNo, which starts at 1.
 		PlayerToglbtn[0].transform.GetChild(1).GetComponent<Image>().enabled=true;
 		OpponentToglbtn [1].transform.GetChild (1).GetComponent<Image> ().enabled = true;
 

@@ -142,6 +142,14 @@ public class FootballTests
 		Assert.Equal (4, Application.loadedLevel);
 		Play.Run ("click Btn_Main");
 		Assert.Equal (0, Application.loadedLevel);
+
+		// Restart after a tournament result dialog records that result no second time.
+		Play.Start ();
+		Play.TournamentPrefs ();
+		Host.Load (4);
+		Play.Run ("goal local", "click Dia_Success", "click Btn_Restart");
+		Assert.Equal (0, PlayerPrefs.GetInt ("B_Fra_vs_Por"));
+		Assert.Equal (0, PlayerPrefs.GetInt ("W_Brazil"));
 	}
 
 	[Fact]

@@ -23,6 +23,11 @@ public class JeepTests
 		Assert.Equal (0, PlayerPrefs.GetInt ("Cash"));
 		Play.Run ("enter Jeep 3", "wait 2.1");
 		Assert.Equal ("Total Points Earned = 50", Play.Find ("Score").GetComponent<TextMesh> ().text);
+
+		Host.Load (5);
+		int checkPoint = TimeController.Check_Point;
+		Play.Run ("enter Jeep 2");
+		Assert.Equal (checkPoint + 1, TimeController.Check_Point);
 	}
 
 	[Fact]

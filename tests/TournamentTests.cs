@@ -221,5 +221,6 @@ public class TournamentTests
 		Play.Run ("goal local", "click Dia_Success");
 		Assert.Equal (0, PlayerPrefs.GetInt ("SemiFinal"));
 		Assert.Equal (0, PlayerPrefs.GetInt ("SelectTornament"));
+		Assert.Equal ("Brazil", PlayerPrefs.GetString ("Team1Final"));
 	}
 }
