@@ -23,7 +23,6 @@ public class HurdleDetection : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		Image sample = GetComponent<Image> ();
 	}
 
 	public void OnCollisionEnter (Collision col)

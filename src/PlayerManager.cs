@@ -21,10 +21,8 @@ public class PlayerManager : MonoBehaviour
 		{
 			if (i == PlayerPrefs.GetInt ("SelectedHorse"))
 			{
-				var player = selectedPlayer [i];
-
-				player.SetActive(true);
-				ControlSelector [i].gameObject.SetActive (true);
+				selectedPlayer [i].SetActive(true);
+				ControlSelector [i].SetActive (true);
 			}
 			else
 				selectedPlayer[i].SetActive(false);

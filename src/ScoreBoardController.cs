@@ -66,14 +66,14 @@ public class ScoreBoardController : MonoBehaviour
 
         // OrderByDescending keeps input order for equal values, but Hashtable enumeration order is
         // not defined. Teams with equal totals can therefore come out in either order.
-        List<System.Collections.DictionaryEntry> myListA = hashtableA.Cast<System.Collections.DictionaryEntry>().OrderByDescending(entry => entry.Value).ToList();
+        List<DictionaryEntry> myListA = hashtableA.Cast<DictionaryEntry>().OrderByDescending(entry => entry.Value).ToList();
 
         hashtableB["Colombia"] = PlayerPrefs.GetInt("W_Colombia") + PlayerPrefs.GetInt("D_Colombia");
         hashtableB["Chile"] = PlayerPrefs.GetInt("W_Chile") + PlayerPrefs.GetInt("D_Chile");
         hashtableB["France"] = PlayerPrefs.GetInt("W_France") + PlayerPrefs.GetInt("D_France");
         hashtableB["Portugal"] = PlayerPrefs.GetInt("W_Portugal") + PlayerPrefs.GetInt("D_Portugal");
 
-        List<System.Collections.DictionaryEntry> myListB = hashtableB.Cast<System.Collections.DictionaryEntry>().OrderByDescending(entry => entry.Value).ToList();
+        List<DictionaryEntry> myListB = hashtableB.Cast<DictionaryEntry>().OrderByDescending(entry => entry.Value).ToList();
         int flagCount=0;
         // Group A fills teamFlag rows 0 to 3, and group B continues from wherever flagCount
         // stopped. So teamFlag needs eight entries, and teamFlagRef needs eight sprites named
@@ -84,16 +84,15 @@ public class ScoreBoardController : MonoBehaviour
             
             for(int i=0;i<8;i++)
             {
-                if(entry.Key.ToString().Equals(teamFlagRef[i].name.ToString()))
+                if(entry.Key.ToString().Equals(teamFlagRef[i].name))
                 {
                     // Row layout: child 0 holds the name. TeamDataWriter fills children 1 to 5
                     // with played, wins, losses, draws and points.
-                    teamFlag[flagCount].GetComponent<Image>().sprite = teamFlagRef[i];
+                    teamFlag[flagCount].sprite = teamFlagRef[i];
                     teamFlag[flagCount].gameObject.transform.GetChild(0).GetComponent<Text>().text = entry.Key.ToString();
                     TeamDataWriter(entry.Key.ToString(),flagCount);
                     Debug.Log(entry.Key.ToString());                    
                     flagCount++;
-                    i = 0;
                     break;
                 }
             }            
@@ -104,13 +103,12 @@ public class ScoreBoardController : MonoBehaviour
 
             for (int i = 0; i < 8; i++)
             {
-                if (entry.Key.ToString().Equals(teamFlagRef[i].name.ToString()))
+                if (entry.Key.ToString().Equals(teamFlagRef[i].name))
                 {
-                    teamFlag[flagCount].GetComponent<Image>().sprite = teamFlagRef[i];
+                    teamFlag[flagCount].sprite = teamFlagRef[i];
                     teamFlag[flagCount].gameObject.transform.GetChild(0).GetComponent<Text>().text = entry.Key.ToString();
                     TeamDataWriter(entry.Key.ToString(), flagCount);
                     flagCount++;
-                    i = 0;
                     break;
                 }
             }
@@ -126,40 +124,40 @@ public class ScoreBoardController : MonoBehaviour
         // list needs at least two entries.
         for(int i=0; i<8;i++)
         {
-            if (myListA[0].Key.ToString().Equals(teamFlagRef[i].name.ToString()))
+            if (myListA[0].Key.ToString().Equals(teamFlagRef[i].name))
             {
-                SemiFinalteamFlagRef[0].GetComponent<Image>().sprite = teamFlagRef[i];
-                SemiFinalteamFlagRef[0].gameObject.transform.GetChild(0).GetComponent<Text>().text = teamFlagRef[i].name.ToString();
+                SemiFinalteamFlagRef[0].sprite = teamFlagRef[i];
+                SemiFinalteamFlagRef[0].gameObject.transform.GetChild(0).GetComponent<Text>().text = teamFlagRef[i].name;
                 break;
             }
         }
 
         for (int i = 0; i < 8; i++)
         {
-            if (myListB[1].Key.ToString().Equals(teamFlagRef[i].name.ToString()))
+            if (myListB[1].Key.ToString().Equals(teamFlagRef[i].name))
             {
-                SemiFinalteamFlagRef[1].GetComponent<Image>().sprite = teamFlagRef[i];
-                SemiFinalteamFlagRef[1].gameObject.transform.GetChild(0).GetComponent<Text>().text = teamFlagRef[i].name.ToString();
+                SemiFinalteamFlagRef[1].sprite = teamFlagRef[i];
+                SemiFinalteamFlagRef[1].gameObject.transform.GetChild(0).GetComponent<Text>().text = teamFlagRef[i].name;
                 break;
             }
         }
 
         for (int i = 0; i<8; i++)
         {
-            if (myListA[1].Key.ToString().Equals(teamFlagRef[i].name.ToString()))
+            if (myListA[1].Key.ToString().Equals(teamFlagRef[i].name))
             {
-                SemiFinalteamFlagRef[2].GetComponent<Image>().sprite = teamFlagRef[i];
-                SemiFinalteamFlagRef[2].gameObject.transform.GetChild(0).GetComponent<Text>().text = teamFlagRef[i].name.ToString();
+                SemiFinalteamFlagRef[2].sprite = teamFlagRef[i];
+                SemiFinalteamFlagRef[2].gameObject.transform.GetChild(0).GetComponent<Text>().text = teamFlagRef[i].name;
                 break;
             }
         }
 
         for (int i = 0; i < 8; i++)
         {
-            if (myListB[0].Key.ToString().Equals(teamFlagRef[i].name.ToString()))
+            if (myListB[0].Key.ToString().Equals(teamFlagRef[i].name))
             {
-                SemiFinalteamFlagRef[3].GetComponent<Image>().sprite = teamFlagRef[i];
-                SemiFinalteamFlagRef[3].gameObject.transform.GetChild(0).GetComponent<Text>().text = teamFlagRef[i].name.ToString();
+                SemiFinalteamFlagRef[3].sprite = teamFlagRef[i];
+                SemiFinalteamFlagRef[3].gameObject.transform.GetChild(0).GetComponent<Text>().text = teamFlagRef[i].name;
                 break;
             }
         }
@@ -172,20 +170,20 @@ public class ScoreBoardController : MonoBehaviour
             
             for(int i=0;i<8;i++)
             {
-                if(PlayerPrefs.GetString("Team1Final").Equals(teamFlagRef[i].name.ToString()))
+                if(PlayerPrefs.GetString("Team1Final").Equals(teamFlagRef[i].name))
                 {
-                    FinalteamFlagRef[0].GetComponent<Image>().sprite = teamFlagRef[i];
-                    FinalteamFlagRef[0].gameObject.transform.GetChild(0).GetComponent<Text>().text = teamFlagRef[i].name.ToString();                                                         
+                    FinalteamFlagRef[0].sprite = teamFlagRef[i];
+                    FinalteamFlagRef[0].gameObject.transform.GetChild(0).GetComponent<Text>().text = teamFlagRef[i].name;                                                         
                     break;
                 }
             }
 
             for (int i = 0; i < 8; i++)
             {
-                if (PlayerPrefs.GetString("Team2Final").Equals(teamFlagRef[i].name.ToString()))
+                if (PlayerPrefs.GetString("Team2Final").Equals(teamFlagRef[i].name))
                 {
-                    FinalteamFlagRef[1].GetComponent<Image>().sprite = teamFlagRef[i];
-                    FinalteamFlagRef[1].gameObject.transform.GetChild(0).GetComponent<Text>().text = teamFlagRef[i].name.ToString();
+                    FinalteamFlagRef[1].sprite = teamFlagRef[i];
+                    FinalteamFlagRef[1].gameObject.transform.GetChild(0).GetComponent<Text>().text = teamFlagRef[i].name;
                     break;
                 }
             }
@@ -228,10 +226,8 @@ public class ScoreBoardController : MonoBehaviour
     /// </summary>
     public void GetSemiFinalsTeam(int semiFinalNo)
     {
-        List<System.Collections.DictionaryEntry> myListA = hashtableA.Cast<System.Collections.DictionaryEntry>().OrderByDescending(entry => entry.Value).ToList();
-        List<System.Collections.DictionaryEntry> myListB = hashtableB.Cast<System.Collections.DictionaryEntry>().OrderByDescending(entry => entry.Value).ToList();
-
-        int flagCount = 0;
+        List<DictionaryEntry> myListA = hashtableA.Cast<DictionaryEntry>().OrderByDescending(entry => entry.Value).ToList();
+        List<DictionaryEntry> myListB = hashtableB.Cast<DictionaryEntry>().OrderByDescending(entry => entry.Value).ToList();
 
         if (semiFinalNo==1)
         {

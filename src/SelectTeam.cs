@@ -81,8 +81,8 @@ public class SelectTeam : MonoBehaviour {
 		isPalyPalyer = true;
 		Opponent.text = TeamName [selectOpponentTeamNo];
 		selectPlayer.SetActive (false);
-		ImageOpponent.GetComponent<Image> ().sprite = teamFlag [selectOpponentTeamNo].sprite;
-		ImageOpponent.GetComponent<Image> ().enabled = true;
+		ImageOpponent.sprite = teamFlag [selectOpponentTeamNo].sprite;
+		ImageOpponent.enabled = true;
 		OpponentPlayer.SetActive (false);
 	}
 	/// <summary>
@@ -92,8 +92,8 @@ public class SelectTeam : MonoBehaviour {
 	public void BackPlayerBtn(){
 		isPaly = true;
 		Player.text = TeamName [selectTeamNo];
-		ImagePlayer.GetComponent<Image> ().sprite = teamFlag [selectTeamNo].sprite;
-		ImagePlayer.GetComponent<Image> ().enabled = true;
+		ImagePlayer.sprite = teamFlag [selectTeamNo].sprite;
+		ImagePlayer.enabled = true;
 		if (!isPalyPalyer) {
 			selectOpponentBtn ();
 		}

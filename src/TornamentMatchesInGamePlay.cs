@@ -117,7 +117,7 @@ public class TornamentMatchesInGamePlay : MonoBehaviour
 	public void SkipButton ()
 	{
 		if (PlayerPrefs.GetInt ("SelectTornamentMode") == 1 && PlayerPrefs.GetInt ("One-to-One_Mode") == 0) {
-			gameObject.gameObject.GetComponent<InGameState_Script> ().enabled = true;
+			GetComponent<InGameState_Script> ().enabled = true;
 			GetComponent<InGameState_Script> ().state = InGameState_Script.InGameState.PLAYING;
 			startPanel.SetActive (false);
 			foreach (GameObject players1 in players) {
