@@ -85,9 +85,9 @@ public class HurdleDetection : MonoBehaviour
 		}
 	}
 
-	IEnumerator GameFinish (float a)
+	IEnumerator GameFinish (float delay)
 	{
-		yield return new WaitForSeconds (a);
+		yield return new WaitForSeconds (delay);
 		// Needs a GameDialogs component on the object named "Main Camera".
 		GameObject.Find ("Main Camera").GetComponent<GameDialogs>().Dia_Failed ();
 		

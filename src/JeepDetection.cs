@@ -285,9 +285,9 @@ public class JeepDetection : MonoBehaviour
     /// "Cash" is read when the delay ends, so pickups taken during the delay still count. The
     /// dialog opens before the text is set.
     /// </summary>
-    IEnumerator GameFinish(float a)
+    IEnumerator GameFinish(float delay)
     {
-        yield return new WaitForSeconds(a);
+        yield return new WaitForSeconds(delay);
 		// Needs a GameDialogs component on the object named "Main Camera".
 		GameObject.Find ("Main Camera").GetComponent<GameDialogs>().Dia_Success ();
 		score.text = "Total Points Earned = "+ PlayerPrefs.GetInt("Cash").ToString();

@@ -3,7 +3,7 @@ using UnityEngine;
 public class Lights : MonoBehaviour
 {
 	public GameObject light;
-	bool a=true;
+	bool isOn=true;
 	// Use this for initialization
 	void Start ()
 	{
@@ -13,12 +13,12 @@ public class Lights : MonoBehaviour
 	
 	void Blink ()
 	{
-		if (a == true) {
+		if (isOn == true) {
 			light.GetComponent<MeshRenderer>().enabled = false;
-			a = false;
+			isOn = false;
 		} else {
 			light.GetComponent<MeshRenderer>().enabled = true;
-			a = true;
+			isOn = true;
 		}
 	
 	}

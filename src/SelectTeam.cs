@@ -21,8 +21,8 @@ public class SelectTeam : MonoBehaviour {
 	public Image[] teamFlag;
 	public Image ImagePlayer;
 	public Image ImageOpponent;
-	bool isPaly;
-	bool isPalyPalyer;
+	bool isPlayerConfirmed;
+	bool isOpponentConfirmed;
 	// Use this for initialization
 	void Start () {
 		// Cleared here so a one-on-one match only starts once PlayNow sets it again.
@@ -78,7 +78,7 @@ public class SelectTeam : MonoBehaviour {
 	/// Confirms the opponent choice and shows its name and flag; PlayNow needs this flag set.
 	/// </summary>
 	public void BacktOpponentBtn(){
-		isPalyPalyer = true;
+		isOpponentConfirmed = true;
 		Opponent.text = TeamName [selectOpponentTeamNo];
 		selectPlayer.SetActive (false);
 		ImageOpponent.sprite = teamFlag [selectOpponentTeamNo].sprite;
@@ -90,11 +90,11 @@ public class SelectTeam : MonoBehaviour {
 	/// next.
 	/// </summary>
 	public void BackPlayerBtn(){
-		isPaly = true;
+		isPlayerConfirmed = true;
 		Player.text = TeamName [selectTeamNo];
 		ImagePlayer.sprite = teamFlag [selectTeamNo].sprite;
 		ImagePlayer.enabled = true;
-		if (!isPalyPalyer) {
+		if (!isOpponentConfirmed) {
 			selectOpponentBtn ();
 		}
 		selectPlayer.SetActive (false);
@@ -111,7 +111,7 @@ public class SelectTeam : MonoBehaviour {
 			PlayerToglbtn[i].transform.GetChild(1).GetComponent<Image>().enabled=false;
 			PlayerToglbtn[i].GetComponent<Button>().interactable=true;
 		}
-		if (isPalyPalyer) {
+		if (isOpponentConfirmed) {
 			PlayerToglbtn [selectOpponentTeamNo].GetComponent<Button> ().interactable = false;
 		}
 		PlayerToglbtn[selectTeamNo].transform.GetChild(1).GetComponent<Image>().enabled=true;
@@ -182,7 +182,7 @@ public class SelectTeam : MonoBehaviour {
 	/// </summary>
 	public void PlayNow(){
 
-		if (isPalyPalyer && isPaly) {
+		if (isOpponentConfirmed && isPlayerConfirmed) {
 			PlayerPrefs.SetInt ("One-to-One", 1);
 			PlayerPrefs.SetInt ("One-to-One_Mode",1);
 			PlayerPrefs.SetInt("SelectTornamentMode",0);

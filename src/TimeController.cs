@@ -29,7 +29,7 @@ public class TimeController : MonoBehaviour {
 	public bool iSecondHalfCompleted;
 	bool checkIt;
 	float FirstHalfTime;
-	bool  is1stHaf;
+	bool  isRandomScoreAdded;
 	// Use this for initialization
 	void Awake () {
 		// Reads the static value left by the previous scene, before Starter resets it.
@@ -81,15 +81,15 @@ public class TimeController : MonoBehaviour {
 				timeToCompleteLevel -= Time.deltaTime;
 			}
 			if (PlayerPrefs.GetInt ("SelectTornament") == 1 && PlayerPrefs.GetInt ("SelectTornamentMode") == 1) {
-				// is1stHaf lets the random goals be added once. Random.Range(0,2) with ints gives
-				// 0 or 1.
-				if (timeToCompleteLevel <= 2 && is1stHaf ==false && GoalHandler.is1stMatchAuto == true && GoalHandler.MatchNo == 1 ){
-					is1stHaf = true;
+				// isRandomScoreAdded lets the random goals be added once. Random.Range(0,2) with ints
+				// gives 0 or 1.
+				if (timeToCompleteLevel <= 2 && isRandomScoreAdded ==false && GoalHandler.is1stMatchAuto == true && GoalHandler.MatchNo == 1 ){
+					isRandomScoreAdded = true;
 					GetComponent<InGameState_Script> ().score_local = GetComponent<InGameState_Script> ().score_local + Random.Range (0, 2);
 					GetComponent<InGameState_Script> ().score_visiting = GetComponent<InGameState_Script> ().score_visiting + Random.Range (0, 2);
 					Debug.Log ("ok   " + GetComponent<InGameState_Script> ().score_local);
-				}else if (timeToCompleteLevel <= 2 && is1stHaf ==false && GoalHandler.is2ndMatchAuto == true && GoalHandler.MatchNo == 2 ){
-					is1stHaf = true;
+				}else if (timeToCompleteLevel <= 2 && isRandomScoreAdded ==false && GoalHandler.is2ndMatchAuto == true && GoalHandler.MatchNo == 2 ){
+					isRandomScoreAdded = true;
 					GetComponent<InGameState_Script> ().score_local = GetComponent<InGameState_Script> ().score_local + Random.Range (0, 2);
 					GetComponent<InGameState_Script> ().score_visiting = GetComponent<InGameState_Script> ().score_visiting + Random.Range (0, 2);
 				}

@@ -9,7 +9,7 @@ public class TornamentMatchesInGamePlay : MonoBehaviour
 {
 	public GameObject startPanel;
 	private GameObject[] players;
-	private GameObject[] oponents;
+	private GameObject[] opponents;
 	public Material Uniformteam1;
 	public Material Uniformteam2;
 	public Image[] flag;
@@ -30,15 +30,15 @@ public class TornamentMatchesInGamePlay : MonoBehaviour
 				PlayerPrefs.SetInt ("Half", 0);
 			}
 			players = GameObject.FindGameObjectsWithTag ("PlayerTeam1");
-			oponents = GameObject.FindGameObjectsWithTag ("OponentTeam");
+			opponents = GameObject.FindGameObjectsWithTag ("OponentTeam");
 			// In the second half (Half 1) the panel is skipped and play resumes at once.
 			// SkipButton uses the arrays filled just above, so the lookups must come first.
 			if (PlayerPrefs.GetInt ("Half") != 1) {
-				foreach (GameObject players1 in players) {
-					players1.GetComponent<Player_Script> ().enabled = false;
+				foreach (GameObject player in players) {
+					player.GetComponent<Player_Script> ().enabled = false;
 				}
-				foreach (GameObject oponents1 in oponents) {
-					oponents1.GetComponent<Player_Script> ().enabled = false;
+				foreach (GameObject opponent in opponents) {
+					opponent.GetComponent<Player_Script> ().enabled = false;
 				}
 			} else {
 				SkipButton ();
@@ -120,11 +120,11 @@ public class TornamentMatchesInGamePlay : MonoBehaviour
 			GetComponent<InGameState_Script> ().enabled = true;
 			GetComponent<InGameState_Script> ().state = InGameState_Script.InGameState.PLAYING;
 			startPanel.SetActive (false);
-			foreach (GameObject players1 in players) {
-				players1.GetComponent<Player_Script> ().enabled = true;
+			foreach (GameObject player in players) {
+				player.GetComponent<Player_Script> ().enabled = true;
 			}
-			foreach (GameObject oponents1 in oponents) {
-				oponents1.GetComponent<Player_Script> ().enabled = true;
+			foreach (GameObject opponent in opponents) {
+				opponent.GetComponent<Player_Script> ().enabled = true;
 			}
 		}
 		TimeController.isTimeOver = false;

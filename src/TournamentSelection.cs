@@ -15,14 +15,14 @@ public class TournamentSelection : MonoBehaviour {
 	/// <summary>
 	/// Static, so the value outlives a scene reload; Start resets it each time the scene opens.
 	/// </summary>
-	private static bool isTornamnetStart;
+	private static bool isTournamentStarted;
 
 	void Start () {
 		MoPubAds.hideBanner();
 		PlayerPrefs.SetInt("Half",0);
 		GoalHandler.localGoal=0;
 		GoalHandler.visitingGoal=0;
-		isTornamnetStart = false;
+		isTournamentStarted = false;
        // Restores the highlight for the saved team index, which is 0 when no team was ever saved.
        selectPlayerBtn(PlayerPrefs.GetInt ("SelectTornamentTeam"));			
 		if(GoalHandler.isNext)
@@ -39,8 +39,8 @@ public class TournamentSelection : MonoBehaviour {
 		
        	// After a tournament has begun the team choice is locked: every toggle is disabled and
        	// only the saved team keeps its marker.
-       	if (PlayerPrefs.GetInt ("SelectTornament") == 1 && !isTornamnetStart) {
-			isTornamnetStart = true;
+       	if (PlayerPrefs.GetInt ("SelectTornament") == 1 && !isTournamentStarted) {
+			isTournamentStarted = true;
 			for (int i = 0; i < PlayerToglbtn.Length; i++) {
                 PlayerToglbtn[i].transform.GetChild(1).GetComponent<Image>().enabled = false;
 				PlayerToglbtn[i].GetComponent<Button>().interactable = false;
